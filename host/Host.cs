@@ -209,6 +209,6 @@ public class Host
 
 	static string Point(float x, float y)
 	{
-		return string.Format(CultureInfo.InvariantCulture, "at ({0:0}, {1:0})", x, y);
+		return "at (" + (int)Math.Round(x) + ", " + (int)Math.Round(y) + ")";
 	}
 }

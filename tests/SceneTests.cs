@@ -1,0 +1,222 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 1 to 7, each started in the host and played with typed commands.</summary>
+public class SceneTests
+{
+	[Fact]
+	public void SplashFadesInThenOpeningLoadsAfterTwoAndAHalfSeconds()
+	{
+		Play p = new Play("SplashScreen").Do("wait 0.1");
+		GUITexture splash = GameObject.Find("SplashScreen").guiTexture;
+		Assert.Equal("PublisherSplash", splash.texture.name);
+		Assert.InRange(splash.color.a, 0.01f, 0.2f);
+		p.Do("wait 2.3");
+		Assert.Equal("SplashScreen", p.host.scene);
+		p.Do("wait 0.2");
+		Assert.Equal("Opening", p.host.scene);
+	}
+
+	[Fact]
+	public void OpeningClickFadesTheBackgroundOutAndLoadsTheMenu()
+	{
+		Play p = new Play("Opening").Do("wait 0.6");
+		GUITexture background = GameObject.Find("Background").guiTexture;
+		Assert.Equal(0.5f, background.color.a, 3);
+		Assert.Equal(1280, background.pixelInset.width);
+		p.Do("click 640 400", "wait 0.3");
+		Assert.InRange(background.color.a, 0.1f, 0.4f);
+		p.Do("wait 0.5");
+		Assert.Equal("MenuGame", p.host.scene);
+	}
+
+	[Fact]
+	public void OpeningEscapeAsksToQuitNoStaysYesQuits()
+	{
+		Play p = new Play("Opening").Do("wait 0.6", "key Escape");
+		Assert.Contains("\"Do you want to quit the game?\"", p.Show());
+		p.Click("No").Do("wait 1");
+		Assert.Equal("Opening", p.host.scene);
+		Assert.False(p.host.quit);
+		Assert.DoesNotContain("quit the game", p.Show());
+		p.Do("key Escape").Click("Yes").Do("wait 0.1");
+		Assert.True(p.host.quit);
+		Assert.EndsWith("quit\n", p.output.ToString().Replace("\r", ""));
+	}
+
+	[Fact]
+	public void MenuPlaySlidesTheCatsOutThenLoadsSetup()
+	{
+		Play p = new Play("MenuGame").Do("wait 0.1");
+		Transform cat = GameObject.Find("KucingNdutPlane").transform;
+		p.Click("Menu02").Do("wait 0.4");
+		Assert.Equal("MenuGame", p.host.scene);
+		Assert.InRange(cat.position.x, 14.3f, 20.9f);
+		p.Do("wait 0.3");
+		Assert.Equal("CreatePlayerMultiplayer", p.host.scene);
+	}
+
+	[Fact]
+	public void MenuCreditsButtonAndEscape()
+	{
+		Play p = new Play("MenuGame").Do("wait 0.1").Click("Menu07");
+		Assert.Equal("Credits", p.host.scene);
+		p = new Play("MenuGame").Do("key Escape");
+		Assert.Equal("Opening", p.host.scene);
+	}
+
+	[Fact]
+	public void SetupMakesTheChosenPlayersAndTurnsTheTutorialOff()
+	{
+		CreatePlayerMulti.tutorialOnOff = true;
+		Play p = new Play("CreatePlayerMultiplayer").Do("wait 0.1").Click("Tutorial On").Do("wait 0.1");
+		Assert.False(CreatePlayerMulti.tutorialOnOff);
+		Pemain.CreatePlayer();
+		Pemain.Player1.setScore(5);
+		p.Click("4 Players");
+		Assert.Equal("KucingSumputGame", p.host.scene);
+		Assert.Equal(4, Pemain.PlayerCount);
+		Assert.Equal(0, Pemain.Player1.getScore());
+		Assert.Equal("Player 4", Pemain.Player4.getName());
+		p.Do("wait 2.5");
+		Assert.DoesNotContain("Memorize", p.Show());
+		CreatePlayerMulti.tutorialOnOff = true;
+	}
+
+	static Play StartGame(string players)
+	{
+		CreatePlayerMulti.tutorialOnOff = true;
+		return new Play("CreatePlayerMultiplayer").Do("wait 0.1").Click(players);
+	}
+
+	[Fact]
+	public void GameTurnsWrongBinRightBinBoneAndDog()
+	{
+		Play p = StartGame("2 Players").Do("wait 2.5");
+		Assert.Contains("Memorize where the kittens hide", p.Show());
+		p.Do("wait 5");
+		Assert.Contains("Find the kitten showed", p.Show());
+
+		// Player 1 opens a wrong bin: it peeks out, no score, and the bone comes.
+		KeyValuePair<string, string> wrong = Play.Bins().Find(b => !b.Key.StartsWith(Play.Target()));
+		p.Do("click " + wrong.Value, "wait 0.1");
+		Assert.Contains("object " + wrong.Key + " at (", p.Show());
+		Assert.Equal("nongol", GameObject.Find(wrong.Key).animation.playing);
+		Assert.Contains("Oops", p.Show());
+		p.Do("wait 2.2");
+		Assert.Equal(0, Pemain.Player1.getScore());
+		Assert.Contains("Drag the bone", p.Show());
+
+		// The bone dropped on zone 3 brings the dog there, and the turn passes to player 2.
+		p.DropBone(3);
+		Assert.Equal(3, KucingSumputGame.lastPosAnjing);
+		Assert.True(GameObject.Find("AnjingPenjaga").activeSelf);
+		Assert.Contains("\"Player 2\" Player2LabelTurn", p.Show());
+		Assert.Contains("You cannot open the bin", p.Show());
+
+		// A bin in the dog's zone doesn't open; the dog barks.
+		KeyValuePair<string, string> guarded = Play.Bins().Find(b => Play.Zone(b.Value) == 3);
+		p.Do("click " + guarded.Value, "wait 0.1");
+		Assert.False(GameObject.Find(guarded.Key).animation.isPlaying);
+		Assert.Equal("barking 1", GameObject.Find("AnjingPenjaga").animation.playing);
+
+		// A right bin scores for player 2 and brings the mother cat.
+		string target = Play.Target();
+		KeyValuePair<string, string> right = Play.Bins().Find(b => b.Key.StartsWith(target) && Play.Zone(b.Value) != 3);
+		p.Do("click " + right.Value, "wait 1.1");
+		Assert.Equal(1, Pemain.Player2.getScore());
+		Assert.Equal(0, Pemain.Player1.getScore());
+		Assert.Equal("emakmarah", GameObject.Find("EmakKucing").animation.playing);
+		p.Do("wait 3.4");
+
+		// The dog's zone refuses the bone; another zone takes it and the turn goes back to player 1.
+		Vector3 bone = GameObject.Find("tulang").transform.position;
+		p.DropBone(3);
+		Assert.Equal(bone, GameObject.Find("tulang").transform.position);
+		Assert.Contains("object arrowNW", p.Show());
+		p.DropBone(1);
+		Assert.Equal(1, KucingSumputGame.lastPosAnjing);
+		Assert.Contains("\"Player 1\" Player1LabelTurn", p.Show());
+	}
+
+	[Fact]
+	public void BoneDropRefusesAFullZoneAndNeedsAPressOnTheBone()
+	{
+		Play p = StartGame("2 Players").Do("wait 7.5");
+		Assert.True(p.OpenBin(false));
+		KucingSumputGame.tongKebukaArea2 = 3;
+		Vector3 start = GameObject.Find("tulang").transform.position;
+		p.DropBone(2);
+		Assert.Equal(start, GameObject.Find("tulang").transform.position);
+		Assert.False(DragGO.dragIsOn);
+		p.Do("drag 960 600 320 200", "wait 0.1");
+		Assert.False(DragGO.dragIsOn);
+		Assert.Equal(0, KucingSumputGame.posisiAnjing);
+		Assert.Equal(start, GameObject.Find("tulang").transform.position);
+		p.DropBone(4);
+		Assert.Equal(4, KucingSumputGame.lastPosAnjing);
+		Assert.False(DragGO.dragIsOn);
+	}
+
+	[Fact]
+	public void GameEndsAfterNineFindsWithTheResultsThenTheMenu()
+	{
+		Play p = StartGame("3 Players").Do("wait 7.5");
+		int turns = 0;
+		while (p.host.scene == "KucingSumputGame" && turns++ < 60)
+		{
+			if (!p.OpenBin(true)) Assert.True(p.OpenBin(false));
+			if (p.host.scene == "KucingSumputGame") p.DropBone(Play.FreeZone());
+		}
+		Assert.Equal("ResultMultiPlayer", p.host.scene);
+		Assert.Equal(9, Pemain.Player1.getScore() + Pemain.Player2.getScore() + Pemain.Player3.getScore());
+		Assert.DoesNotContain("Exception", p.output.ToString());
+		p.Do("wait 1").Click("Menu04");
+		Assert.Equal("MenuGame", p.host.scene);
+	}
+
+	[Fact]
+	public void GameEscapeAsksToCancelBackToSetup()
+	{
+		Play p = StartGame("2 Players").Do("wait 1", "key Escape");
+		Assert.Contains("Do you want to cancel the game?", p.Show());
+		p.Click("Yes").Do("wait 0.1");
+		Assert.Equal("CreatePlayerMultiplayer", p.host.scene);
+	}
+
+	static Play Results(int count, params int[] scores)
+	{
+		Pemain.CreatePlayer();
+		Pemain.PlayerCount = count;
+		Player[] players = { Pemain.Player1, Pemain.Player2, Pemain.Player3, Pemain.Player4 };
+		for (int i = 0; i < scores.Length; i++) players[i].setScore(scores[i]);
+		return new Play("ResultMultiPlayer").Do("wait 0.1");
+	}
+
+	[Fact]
+	public void ResultsRankByScoreWithBadgesForTiesThenBackToTheMenu()
+	{
+		Play p = Results(4, 2, 5, 5, 1);
+		string shown = p.Show();
+		Assert.Matches("\"1\" Empty\\n.*\\n.*\"Player [23]\"(.|\\n)*\"2\" Empty\\n.*\\n.*\"Player [23]\"(.|\\n)*\"3\" Empty\\n.*\\n.*\"Player 1\"(.|\\n)*\"4\" Empty\\n.*\\n.*\"Player 4\"", shown.Replace("\r", ""));
+		Assert.Equal(2, shown.Split("\"winLabel\"").Length - 1);
+		p.Do("wait 10");
+		Assert.Equal("MenuGame", p.host.scene);
+	}
+
+	[Fact]
+	public void NekoTurnOpensABinScoresAndPlacesTheDog()
+	{
+		Play p = new Play("Neko").Do("wait 0.1", "click 50 50", "wait 0.1");
+		string shown = p.Show();
+		bool right = shown.Contains("\"Anda Benar!!\"");
+		Assert.True(right || shown.Contains("\"Salah ni yee!!\""));
+		Assert.Contains("\"Player 1: " + (right ? 1 : 0) + "\"", shown);
+		Assert.DoesNotContain("Zona 2\" button", shown);
+		p.Do("wait 1.5").Click("Zona 2").Do("wait 0.1");
+		shown = p.Show();
+		Assert.Contains("\"Posisi Anjing: Zona 2\"", shown);
+		Assert.Contains("\"Giliran Player 2\"", shown);
+	}
+}
