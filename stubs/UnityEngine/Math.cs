@@ -37,7 +37,6 @@ namespace UnityEngine
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0; }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -51,7 +50,6 @@ namespace UnityEngine
 			get { float m = magnitude; return m > 1E-05f ? this / m : zero; }
 		}
 
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 		public static Vector3 Cross(Vector3 a, Vector3 b)
 		{
 			return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
@@ -359,7 +357,6 @@ namespace UnityEngine
 
 		public Vector3 origin { get { return o; } }
 		public Vector3 direction { get { return d; } }
-		public Vector3 GetPoint(float distance) { return o + d * distance; }
 	}
 
 	public static class Mathf

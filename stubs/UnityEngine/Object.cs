@@ -28,7 +28,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		/// <summary>Takes effect at the end of the frame, when the host calls DestroyPending.</summary>
 		public static void Destroy(Object obj)
@@ -211,17 +210,14 @@ namespace UnityEngine
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public Renderer renderer { get { return owner.renderer; } }
-		public Animation animation { get { return owner.animation; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public Component GetComponent(string className) { return owner.GetComponent(className); }
-		public T[] GetComponents<T>() where T : Component { return owner.GetComponents<T>(); }
 		public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
 
 		/// <summary>Runs once the component is on its object.</summary>

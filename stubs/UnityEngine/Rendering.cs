@@ -190,7 +190,6 @@ namespace UnityEngine
 		Material shared;
 		bool own;
 
-		public Material sharedMaterial { get { return shared; } set { shared = value; own = false; } }
 		public Material[] sharedMaterials { get { return shared == null ? new Material[0] : new Material[] { shared }; } }
 
 		/// <summary>As in Unity, the first read gives this renderer its own copy of a shared material.</summary>
