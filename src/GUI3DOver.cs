@@ -57,17 +57,13 @@ public class GUI3DOver {
 
     // Use this for initialization
     public GUI3DOver(GameObject GUI3DGameObject) {
-        if (!GUICamera) {
-            GUICamera = createCamera().GetComponent<Camera>();
-            ScreenScale = new Vector2((float)Screen.width / 1024f, (float)Screen.height / 600f);
-        }
+        initCamera();
 
         GUI3DGO = (GameObject) Object.Instantiate(GUI3DGameObject);
 
         GUI3DGO.transform.localEulerAngles = new Vector3(0, 180, 0);
 
-        // Layer 8 lies outside mask 512, so GUICamera does not draw this object.
-        Simplify.MoveToLayer(GUI3DGO.transform, 8);
+        Simplify.MoveToLayer(GUI3DGO.transform, 9);
 
         init();
     }
@@ -144,9 +140,9 @@ public class GUI3DOver {
         for (int i = 0; i < getMesh().vertices.Length; i++) {
 
             temp[i] = getMesh().vertices[i];
-            temp[i].x *= ((float)tex.width / (float)HorizontalCount) * Pscale;
+            temp[i].x *= ((float)tex.width / 2 / (float)HorizontalCount) * Pscale;
             temp[i].y = 1;
-            temp[i].z *= ((float)tex.height / (float)VerticalCount) * Pscale;
+            temp[i].z *= ((float)tex.height / 2 / (float)VerticalCount) * Pscale;
         }
         getMesh().vertices = temp;
 		Simplify.MoveToLayer(GUI3DGO.transform, 9);
@@ -272,7 +268,7 @@ public class GUI3DOver {
     }
 
     public void setPivotPosition(Vector2 newPos) {
-        newPos += new Vector2(-1024 * ScreenScale.x, 600 * ScreenScale.y - newPos.y);
+        newPos = new Vector2(newPos.x - 1024 * ScreenScale.x, 600 * ScreenScale.y - newPos.y);
 
         // Detaching first leaves the quad where it is on screen while the pivot moves, so only the
         // point it rotates and scales about changes.

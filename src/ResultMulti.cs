@@ -25,8 +25,8 @@ public class ResultMulti : MonoBehaviour
     private string[] arrayPlayer;
 
     /// <summary>
-    /// These default to two-element arrays, but Start replaces them with three-field Split results
-    /// before the first OnGUI reads index 2.
+    /// These default to two-element arrays. Start replaces a rank with three-field Split results
+    /// for each player in the game, and OnGUI reads index 2 only of those ranks.
     /// </summary>
     private string[] firstRank = new string[2];
     private string[] secondRank = new string[2];
@@ -48,16 +48,17 @@ public class ResultMulti : MonoBehaviour
                                     Pemain.Player2.getScore() + "|" + Pemain.Player2.getName() + "|P2",
                                     Pemain.Player3.getScore() + "|" + Pemain.Player3.getName() + "|P3",
                                     Pemain.Player4.getScore() + "|" + Pemain.Player4.getName() + "|P4"  };
-        // Array.Sort puts the entries in ascending order, so the highest-placed entry ends up at
-        // index 3 and the lowest at index 0. All four players are always included, whatever
-        // Pemain.PlayerCount says.
+        // Only the first Pemain.PlayerCount players are in the game. Array.Sort puts the entries in
+        // ascending order, and Reverse puts the highest-placed entry at index 0.
+        Array.Resize(ref arrayPlayer, Pemain.PlayerCount);
         Array.Sort(arrayPlayer);
+        Array.Reverse(arrayPlayer);
         // After Split, index 0 holds the score text, index 1 the name and index 2 the tag
         // ("P1".."P4"). OnGUI relies on this fixed layout for every rank.
-        firstRank = arrayPlayer[3].Split('|');
-        secondRank = arrayPlayer[2].Split('|');
-        thirdRank = arrayPlayer[1].Split('|');
-        fourthRank = arrayPlayer[0].Split('|');
+        firstRank = arrayPlayer[0].Split('|');
+        secondRank = arrayPlayer[1].Split('|');
+        if (arrayPlayer.Length > 2) thirdRank = arrayPlayer[2].Split('|');
+        if (arrayPlayer.Length > 3) fourthRank = arrayPlayer[3].Split('|');
     }
 	
 	// Update is called once per frame
@@ -102,8 +103,7 @@ public class ResultMulti : MonoBehaviour
         GUI.matrix = Matrix4x4.TRS(svMat, Quaternion.identity, scale);
         // The title is centred on the canvas: 425.5 + 429/2 = 640, which is half of 1280.
         GUI.Label(new Rect(425.5f, 10, 429, 145), new GUIContent(titleImg), "Empty");
-        // PlayerCount decides how many rows are drawn, but the ranking always covers all four
-        // entries. With two players, the top two rows are simply the two highest of all four.
+        // PlayerCount decides how many rows are drawn, and the ranking covers the same players.
         switch (Pemain.PlayerCount)
         {
             // Rows are 110 canvas units apart: first place at y=200, second at 310, third at 420,
@@ -422,9 +422,8 @@ public class ResultMulti : MonoBehaviour
         if (firstRank[0] == secondRank[0])
             GUI.Label(new Rect(530, 265, 90, 55), new GUIContent(winLabel), "Empty");
 
-        // A three-way tie also badges the third row. This check runs whatever PlayerCount is, so
-        // with two players a badge can be drawn at a row position where no third player is shown.
-        // A fourth-place tie never gets a badge.
+        // A three-way tie also badges the third row. With two players thirdRank holds no score, so
+        // no badge is drawn there. A fourth-place tie never gets a badge.
         if (firstRank[0] == secondRank[0] && firstRank[0] == thirdRank[0])
             GUI.Label(new Rect(530, 375, 90, 55), new GUIContent(winLabel), "Empty");
 

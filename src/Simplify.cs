@@ -15,8 +15,7 @@ public class Simplify{
 	private static float Distance,DistanceOver;
 	/// <summary>
 	/// One press latch per GUI kind, shared by all buttons of that kind, so only one button can be
-	/// held down at a time. The jarakGeser and fade overloads for GUI3DOver use the GUI3D latch,
-	/// not the Over one.
+	/// held down at a time.
 	/// </summary>
 	private static bool tombolBerhasilDitekan = false,tombolBerhasilDitekanOver = false;
 	public static void MoveToLayer (Transform root, int layer)
@@ -145,19 +144,19 @@ public class Simplify{
 	}
     public static bool onKlickDownSlim(GUI3DOver gui, int jarakGeser)
     {
-        if (Input.GetMouseButtonDown(0) && !tombolBerhasilDitekan)
+        if (Input.GetMouseButtonDown(0) && !tombolBerhasilDitekanOver)
         {
             Rect g2dBounds = gui.get2dBounds();
             if (g2dBounds.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
             {
-                tombolBerhasilDitekan = true;
+                tombolBerhasilDitekanOver = true;
                 copyGuiOver = gui;
                 gui.setPosition(gui.getPosition() + new Vector2(jarakGeser, jarakGeser) * GUI3DOver.Pscale);
             }
         }
-        if (Input.GetMouseButtonUp(0) && tombolBerhasilDitekan && gui == copyGuiOver)
+        if (Input.GetMouseButtonUp(0) && tombolBerhasilDitekanOver && gui == copyGuiOver)
         {
-            tombolBerhasilDitekan = false;
+            tombolBerhasilDitekanOver = false;
             gui.setPosition(gui.getPosition() - new Vector2(jarakGeser, jarakGeser) * GUI3DOver.Pscale);
             return true;
         }
@@ -189,26 +188,26 @@ public class Simplify{
 	}
     public static bool onKlickDownFade(GUI3DOver gui, float sizeZoom, float sizeOriginal)
     {
-        if (Input.GetMouseButtonDown(0) && !tombolBerhasilDitekan)
+        if (Input.GetMouseButtonDown(0) && !tombolBerhasilDitekanOver)
         {
             Rect g2dBounds = gui.get2dBounds();
             if (g2dBounds.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y)))
             {
-                tombolBerhasilDitekan = true;
+                tombolBerhasilDitekanOver = true;
                 copyGuiOver = gui;
                 gui.setScale(scale(sizeZoom));
             }
         }
-        if (Input.GetMouseButtonUp(0) && tombolBerhasilDitekan && gui == copyGuiOver)
+        if (Input.GetMouseButtonUp(0) && tombolBerhasilDitekanOver && gui == copyGuiOver)
         {
-            tombolBerhasilDitekan = false;
+            tombolBerhasilDitekanOver = false;
             gui.setScale(scale(sizeOriginal));
             return true;
         }
         return false;
     }
     /// <summary>
-    /// Uses the GUI3DOver latch, unlike the jarakGeser overload, so one button of each kind can be
+    /// Uses the GUI3DOver latch, as the jarakGeser overload does, so one button of each kind can be
     /// latched at once.
     /// </summary>
     public static bool onKlickDownSlim(GUI3DOver gui)

@@ -4,11 +4,11 @@ public class Tester
     private static float arVertical = 0;
 
 	/// <summary>
-	/// Debug nudge. Up adds 0.01 per frame but Down subtracts 1, so the steps are not symmetric.
+	/// Debug nudge. Up adds 1 per frame and Down subtracts 1.
 	/// </summary>
 	public static float arArrowVertical(float posisiAwal){
 
-		if (Input.GetKey(KeyCode.UpArrow)) {posisiAwal +=0.01f;}
+		if (Input.GetKey(KeyCode.UpArrow)) {posisiAwal +=1;}
 		if (Input.GetKey(KeyCode.DownArrow)) {posisiAwal -=1;}
 		Debug.Log("vertical "+posisiAwal);
 		return posisiAwal;

@@ -164,9 +164,9 @@ public class Tool
 		return flBtnV;
 	}
 	public static float GetValueHorizontal(float valueMove){
-		if (Input.GetKey(KeyCode.A)) {flBtnH +=valueMove;}
-		// D decreases and A increases the total.
-		if (Input.GetKey(KeyCode.D)) {flBtnH -=valueMove;}
+		if (Input.GetKey(KeyCode.D)) {flBtnH +=valueMove;}
+		// D increases and A decreases the total, as Right does in Tester.arArrowHorizontal.
+		if (Input.GetKey(KeyCode.A)) {flBtnH -=valueMove;}
 		Debug.Log("Move on ("+flBtnH+","+flBtnV+")");
 		return flBtnH;
 	}

@@ -44,8 +44,8 @@ public class Utility {
 		{
 			var mc = root.gameObject.AddComponent<BoxCollider>();
 
-			// This moves the whole transform, not the collider's center.
-			mc.transform.localPosition = posisi;
+			// posisi is the collider's center, in the leaf's own space.
+			mc.center = posisi;
 			mc.size = size;
 
 		}

@@ -88,6 +88,28 @@ public class GuiTests
 		// 1280 is 1.25 times the 1024 reference width, so the quad is 320 by 160.
 		Assert.Equal(new Rect(140, 120, 320, 160), gui.get2dBounds());
 		Assert.Equal(512, GUI3DOver.GUICamera.cullingMask);
+
+		// The Vector2 pivot maps as the int one does: a quarter turn about (100, 100).
+		gui.setPivotPosition(new Vector2(100, 100));
+		gui.setRotation(90);
+		Seen(0, 300, GUI3DOver.GUICamera, gui.get3DPosition());
+	}
+
+	[Fact]
+	public void GUI3DOverSheetAndModelAreSizedAndDrawnLikeTheOthers()
+	{
+		// As at the program's start, before any GUI3DOver has set the scale.
+		GUI3DOver.Pscale = 0;
+		Play.Empty();
+		GameObject model = new GameObject("model");
+		model.AddComponent<MeshFilter>().mesh = new Mesh();
+		GUI3DOver fromModel = new GUI3DOver(model);
+		Assert.Equal(9, GameObject.Find("model(Clone)").layer);
+
+		// One frame of a 512x256 sheet cut 4x2 is 128x128, times 1.25 on this screen.
+		GUI3DOver sheet = new GUI3DOver(Tex(512, 256), 4, 2, 8);
+		Assert.Equal(new Rect(-80, -80, 160, 160), sheet.get2dBounds());
+		Assert.Equal(new Rect(0, 0, 128, 128), sheet.getUV());
 	}
 
 	[Fact]
@@ -154,6 +176,36 @@ public class GuiTests
 	}
 
 	[Fact]
+	public void SimplifyKeepsOneLatchForEachKindOfButton()
+	{
+		Play.Empty();
+		GUI3D button = Simplify.addImage("Neko/cat-gray-48");
+		button.setPosition(200, 200);
+		GUI3DOver slim = Simplify.addImageOver("Neko/cat-gray-48"), fade = Simplify.addImageOver("Neko/cat-gray-48");
+		slim.setPosition(600, 400);
+		fade.setPosition(900, 400);
+		Play.Mouse(200, 200, true);
+		Simplify.onKlickDownSlim(button);
+		Play.Mouse(200, 200, false);
+		Assert.True(Simplify.onKlickDownSlim(button));
+
+		// After the GUI3D button, presses on GUI3DOver buttons fire them and leave it alone.
+		Play.Mouse(600, 400, true);
+		Assert.False(Simplify.onKlickDownSlim(button) || Simplify.onKlickDownSlim(slim, 4));
+		Play.Mouse(600, 400, false);
+		Assert.False(Simplify.onKlickDownSlim(button));
+		Assert.True(Simplify.onKlickDownSlim(slim, 4));
+		Play.Mouse(900, 400, true);
+		Assert.False(Simplify.onKlickDownSlim(button) || Simplify.onKlickDownFade(fade, 1.5f, 1));
+		Assert.Equal(new Vector2(1.5f, 1.5f), fade.getScale());
+		Play.Mouse(900, 400, false);
+		Assert.False(Simplify.onKlickDownSlim(button));
+		Assert.True(Simplify.onKlickDownFade(fade, 1.5f, 1));
+		Assert.Equal(new Vector2(200, 200), button.getPosition());
+		Assert.Equal(new Vector2(600, 400), slim.getPosition());
+	}
+
+	[Fact]
 	public void SetGuiCutsAMirroredGridBordersAndPairs()
 	{
 		Play.Empty();
@@ -200,5 +252,26 @@ public class GuiTests
 		Assert.Equal(new Vector2(10, 10), gui.getScale());
 		Play.Mouse(800, 450, false);
 		Tool.findScaleGui(gui);
+	}
+
+	[Fact]
+	public void NudgesGoBothWaysByTheSameStep()
+	{
+		Input.SetFrame(false, KeyCode.UpArrow);
+		Assert.Equal(6, Tester.arArrowVertical(5));
+		Input.SetFrame(false, KeyCode.DownArrow);
+		Assert.Equal(5, Tester.arArrowVertical(6));
+		Input.SetFrame(false, KeyCode.RightArrow);
+		Assert.Equal(6, Tester.arArrowHorizontal(5));
+
+		Input.SetFrame(false);
+		float start = Tool.GetValueHorizontal(2);
+		Input.SetFrame(false, KeyCode.D);
+		Assert.Equal(start + 2, Tool.GetValueHorizontal(2));
+		Input.SetFrame(false, KeyCode.A);
+		Assert.Equal(start, Tool.GetValueHorizontal(2));
+		Input.SetFrame(false, KeyCode.W);
+		Assert.Equal(Tool.GetValueVertical(0) + 2, Tool.GetValueVertical(2));
+		Input.SetFrame(false);
 	}
 }

@@ -160,9 +160,11 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void GameEndsAfterNineFindsWithTheResultsThenTheMenu()
+	public void FromTheSplashThroughNineFindsToTheResultsAndTheMenu()
 	{
-		Play p = StartGame("3 Players").Do("wait 7.5");
+		CreatePlayerMulti.tutorialOnOff = true;
+		Play p = new Play("SplashScreen").Do("wait 2.6", "click 640 400", "wait 0.8").Click("Menu02").Do("wait 0.8");
+		p.Click("3 Players").Do("wait 7.5");
 		int turns = 0;
 		while (p.host.scene == "KucingSumputGame" && turns++ < 60)
 		{
@@ -203,6 +205,12 @@ public class SceneTests
 		Assert.Equal(2, shown.Split("\"winLabel\"").Length - 1);
 		p.Do("wait 10");
 		Assert.Equal("MenuGame", p.host.scene);
+
+		// Only the players in the game are ranked: the third of three is Player 3, not Player 4.
+		shown = Results(3, 5, 4, 0).Show().Replace("\r", "");
+		Assert.Matches("\"3\" Empty\\n.*\\n.*\"Player 3\"", shown);
+		Assert.DoesNotContain("Player 4", shown);
+		Assert.Equal(1, shown.Split("\"winLabel\"").Length - 1);
 	}
 
 	[Fact]

@@ -29,6 +29,17 @@ public class UtilityTests
 		Assert.Null(GameObject.Find("b").GetComponent<MeshCollider>());
 		Assert.Null(root.GetComponent<MeshCollider>());
 
+		// A leaf given directly gets its box at posisi and stays where it is; inner leaves get plain boxes.
+		GameObject other = Tree();
+		other.transform.position = new Vector3(1, 2, 3);
+		Utility.AddBoxCollider(other.transform.Find("a"), new Vector3(0, 1, 0), new Vector3(2, 2, 2));
+		Utility.AddBoxCollider(other.transform.Find("b"), new Vector3(0, 1, 0), new Vector3(2, 2, 2));
+		BoxCollider box = other.transform.Find("a").GetComponent<BoxCollider>();
+		Assert.Equal(new Vector3(1, 2, 3), box.transform.position);
+		Assert.Equal(new Vector3(0, 1, 0), box.center);
+		Assert.Equal(new Vector3(2, 2, 2), box.size);
+		Assert.Equal(Vector3.one, other.transform.Find("b/c").GetComponent<BoxCollider>().size);
+
 		Utilitas.MoveToLayer(root.transform, 9);
 		Assert.Equal(9, GameObject.Find("c").layer);
 		Assert.Equal("c", Utilitas.deepSearch(root.transform, "c").name);
