@@ -138,15 +138,6 @@ public class GuiTests
 	}
 
 	[Fact]
-	public void FadeSetsTheMaterialAlpha()
-	{
-		Play.Empty();
-		GUI3D gui = new GUI3D(Tex(64, 64));
-		GUI3DFx.Fade(gui, 0.25f);
-		Assert.Equal(0.25f, gui.getMaterial().color.a);
-	}
-
-	[Fact]
 	public void SimplifyImagesPositionsPressAndSlide()
 	{
 		Play.Empty();

@@ -222,7 +222,12 @@ public class SceneTests
 		Assert.True(right || shown.Contains("\"Salah ni yee!!\""));
 		Assert.Contains("\"Player 1: " + (right ? 1 : 0) + "\"", shown);
 		Assert.DoesNotContain("Zona 2\" button", shown);
-		p.Do("wait 1.5").Click("Zona 2").Do("wait 0.1");
+		// The top bin under the pointer is the first one; it fades out, and back in after 1.5 s.
+		Material bin = GameObject.Find("tempat sampah0").renderer.material;
+		Assert.Equal(0, bin.color.a);
+		p.Do("wait 1.5");
+		Assert.Equal(1, bin.color.a);
+		p.Click("Zona 2").Do("wait 0.1");
 		shown = p.Show();
 		Assert.Contains("\"Posisi Anjing: Zona 2\"", shown);
 		Assert.Contains("\"Giliran Player 2\"", shown);
