@@ -19,7 +19,6 @@ namespace UnityEngine
 
 	public class GUIContent
 	{
-		public string text = string.Empty;
 		public Texture image;
 
 		public GUIContent(Texture image) { this.image = image; }
@@ -48,7 +47,7 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { Record(false, position, text, style); }
 		public static void Label(Rect position, GUIContent content, GUIStyle style)
 		{
-			Record(false, position, content.image ? content.image.name : content.text, style);
+			Record(false, position, content.image ? content.image.name : string.Empty, style);
 		}
 
 		public static bool Button(Rect position, string text) { return Button(position, text, "button"); }
