@@ -127,14 +127,14 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// kameraKucing is the main camera. It looks along +z at the middle of the twelve bins, so
-	/// the four zones of three bins fall in the four quarters of the screen. The bone is on its own
-	/// layer, seen through KameraTulang.
+	/// kameraKucing is the main camera. It looks along +z at the middle of the twelve bins, far
+	/// enough back that the four zones of three bins and the dog's four spots fall in the four
+	/// quarters of the screen. The bone is on its own layer, seen through KameraTulang.
 	/// </summary>
 	static void GameScene()
 	{
 		GameObject cameraObject = MainCamera();
-		cameraObject.transform.position = new Vector3(-0.97f, -0.37f, -5);
+		cameraObject.transform.position = new Vector3(-0.97f, -0.37f, -10);
 		GameObject boneCamera = new GameObject("KameraTulang");
 		Camera boneCam = boneCamera.AddComponent<Camera>();
 		boneCam.depth = 1;
@@ -179,11 +179,11 @@ public static class Scenes
 		k.catBackground = Flat("catBackground", true);
 		k.arrowSign = new GameObject("arrowSign");
 		k.arrowSign.AddComponent<Animation>();
-		k.arrowNW = Arrow("arrowNW", k.arrowSign, -3, 1.2f);
-		k.arrowSW = Arrow("arrowSW", k.arrowSign, -3, -1.9f);
-		k.arrowNE = Arrow("arrowNE", k.arrowSign, 1, 1.2f);
-		k.arrowSE = Arrow("arrowSE", k.arrowSign, 1, -1.9f);
 		k.arrowMaterial = (Material)Resources.Load("Default/Materials/GUITrans");
+		k.arrowNW = Arrow("arrowNW", k, -3, 1.2f);
+		k.arrowSW = Arrow("arrowSW", k, -3, -1.9f);
+		k.arrowNE = Arrow("arrowNE", k, 1, 1.2f);
+		k.arrowSE = Arrow("arrowSE", k, 1, -1.9f);
 		k.tutorialBG = Flat("tutorialBG", true);
 		k.panahFind = Animated("panahFind", new Vector3(3.5f, 1.5f, 5), true);
 		k.panahTut1 = Animated("panahTut1", Vector3.zero, true);
@@ -205,11 +205,13 @@ public static class Scenes
 		k.tulang = bone;
 	}
 
-	static GameObject Arrow(string name, GameObject sign, float x, float y)
+	/// <summary>An arrow under arrowSign that draws with the game's arrowMaterial itself.</summary>
+	static GameObject Arrow(string name, KucingSumputGame k, float x, float y)
 	{
 		GameObject arrow = Model(name, 0.5f);
+		arrow.renderer.material = k.arrowMaterial;
 		arrow.transform.position = new Vector3(x, y, 4);
-		arrow.transform.parent = sign.transform;
+		arrow.transform.parent = k.arrowSign.transform;
 		return arrow;
 	}
 }

@@ -390,7 +390,7 @@ public class GUI3D
     public void setPivotCenter()
     {
         GUI3DGO.transform.parent = null;
-        pivot.transform.position = getMesh().bounds.center;
+        pivot.transform.position = new Vector3(getBounds2().center.x, 0, getBounds2().center.z);
         GUI3DGO.transform.parent = pivot.transform;
     }
 

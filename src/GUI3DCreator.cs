@@ -11,7 +11,7 @@ public class GUI3DCreator {
 		gui.setDepth(depth);
 		gui.setScale(Simplify.scale(scale));
 		if(collider){
-			gui.AddCollider();
+			gui.AddCollider(true);
 		}
 	}
 }

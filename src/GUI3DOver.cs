@@ -295,7 +295,7 @@ public class GUI3DOver {
 
         GUI3DGO.transform.parent = null;
 
-        pivot.transform.position = getMesh().bounds.center;
+        pivot.transform.position = new Vector3(GUI3DGO.renderer.bounds.center.x, 0, GUI3DGO.renderer.bounds.center.z);
 
         GUI3DGO.transform.parent = pivot.transform;
     }

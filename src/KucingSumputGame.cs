@@ -664,19 +664,19 @@ public class KucingSumputGame : MonoBehaviour {
 		switch(posisiAnjing)
 		{
 			case 1:
-				anjingPenjaga.transform.position = new Vector3(4.851624f,1.805907f,0f);
+				anjingPenjaga.transform.position = new Vector3(-2.399704f,1.805907f,0f);
 				lastPosAnjing = 1;
 				break;
 			case 2:
-				anjingPenjaga.transform.position = new Vector3(4.851624f,-1.570333f,0f);
+				anjingPenjaga.transform.position = new Vector3(-2.399704f,-1.570333f,0f);
 				lastPosAnjing = 2;
 				break;
 			case 3:
-				anjingPenjaga.transform.position = new Vector3(-2.399704f,1.805907f,0f);
+				anjingPenjaga.transform.position = new Vector3(4.851624f,1.805907f,0f);
 				lastPosAnjing = 3;
 				break;
 			case 4:
-				anjingPenjaga.transform.position = new Vector3(-2.399704f,-1.570333f,0f);
+				anjingPenjaga.transform.position = new Vector3(4.851624f,-1.570333f,0f);
 				lastPosAnjing = 4;
 				break;
 		}

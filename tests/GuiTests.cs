@@ -39,6 +39,14 @@ public class GuiTests
 		Assert.Equal(90, gui.getRotation(), 3);
 		// A quarter turn about the pivot (100, 100) carries the quad's middle from (300, 200) to (0, 300).
 		Seen(0, 300, GUI3D.GUICamera, gui.get3DPosition());
+
+		// A pivot at the quad's own centre keeps it in place as it turns.
+		GUI3D centred = new GUI3D(Tex(80, 80));
+		centred.setPosition(900, 600);
+		centred.setPivotCenter();
+		Assert.Equal(new Vector2(900, 600), centred.getPosition());
+		centred.setRotation(90);
+		Seen(900, 600, GUI3D.GUICamera, centred.get3DPosition());
 	}
 
 	[Fact]
@@ -93,6 +101,13 @@ public class GuiTests
 		gui.setPivotPosition(new Vector2(100, 100));
 		gui.setRotation(90);
 		Seen(0, 300, GUI3DOver.GUICamera, gui.get3DPosition());
+
+		GUI3DOver centred = new GUI3DOver(Tex(80, 80));
+		centred.setPosition(900, 600);
+		centred.setPivotCenter();
+		Assert.Equal(new Vector2(900, 600), centred.getPosition());
+		centred.setRotation(90);
+		Seen(900, 600, GUI3DOver.GUICamera, centred.get3DPosition());
 	}
 
 	[Fact]

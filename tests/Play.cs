@@ -76,12 +76,14 @@ public class Play
 		return string.Format(CultureInfo.InvariantCulture, "{0} {1}", x, y);
 	}
 
-	/// <summary>The screen quarter of a point from the top-left: 1 top-left, 2 bottom-left, 3 top-right, 4 bottom-right.</summary>
+	/// <summary>The screen quarter of a point from the top-left: 1 top-left, 2 bottom-left, 3 top-right, 4 bottom-right, 0 off the screen.</summary>
 	public static int Zone(string at)
 	{
 		string[] xy = at.Split(' ');
-		bool left = float.Parse(xy[0], CultureInfo.InvariantCulture) < Screen.width / 2;
-		bool top = float.Parse(xy[1], CultureInfo.InvariantCulture) < Screen.height / 2;
+		Vector2 point = new Vector2(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+		if (!new Rect(0, 0, Screen.width, Screen.height).Contains(point)) return 0;
+		bool left = point.x < Screen.width / 2;
+		bool top = point.y < Screen.height / 2;
 		return left ? (top ? 1 : 2) : (top ? 3 : 4);
 	}
 

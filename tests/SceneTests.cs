@@ -112,6 +112,7 @@ public class SceneTests
 		p.DropBone(3);
 		Assert.Equal(3, KucingSumputGame.lastPosAnjing);
 		Assert.True(GameObject.Find("AnjingPenjaga").activeSelf);
+		Assert.Equal(3, Play.Zone(Play.At(GameObject.Find("AnjingPenjaga"), Camera.main)));
 		Assert.Contains("\"Player 2\" Player2LabelTurn", p.Show());
 		Assert.Contains("You cannot open the bin", p.Show());
 
@@ -129,6 +130,8 @@ public class SceneTests
 		Assert.Equal(0, Pemain.Player1.getScore());
 		Assert.Equal("emakmarah", GameObject.Find("EmakKucing").animation.playing);
 		p.Do("wait 3.4");
+		// The arrows draw with the game's arrowMaterial, in the colour of player 2.
+		Assert.Equal("arrowMarker2", GameObject.Find("arrowNW").renderer.material.mainTexture.name);
 
 		// The dog's zone refuses the bone; another zone takes it and the turn goes back to player 1.
 		Vector3 bone = GameObject.Find("tulang").transform.position;
@@ -137,6 +140,7 @@ public class SceneTests
 		Assert.Contains("object arrowNW", p.Show());
 		p.DropBone(1);
 		Assert.Equal(1, KucingSumputGame.lastPosAnjing);
+		Assert.Equal(1, Play.Zone(Play.At(GameObject.Find("AnjingPenjaga"), Camera.main)));
 		Assert.Contains("\"Player 1\" Player1LabelTurn", p.Show());
 	}
 
@@ -216,7 +220,11 @@ public class SceneTests
 	[Fact]
 	public void NekoTurnOpensABinScoresAndPlacesTheDog()
 	{
-		Play p = new Play("Neko").Do("wait 0.1", "click 50 50", "wait 0.1");
+		// A click well beside the bins opens none.
+		Play p = new Play("Neko").Do("wait 0.1", "click 50 350", "wait 0.1");
+		Assert.DoesNotContain("\"Salah ni yee!!\"", p.Show());
+		Assert.DoesNotContain("\"Anda Benar!!\"", p.Show());
+		p.Do("click 50 50", "wait 0.1");
 		string shown = p.Show();
 		bool right = shown.Contains("\"Anda Benar!!\"");
 		Assert.True(right || shown.Contains("\"Salah ni yee!!\""));
