@@ -34,7 +34,6 @@ public class MeshCombineUtility
 			foreach (int t in instance.mesh.triangles) triangles.Add(offset + t);
 		}
 		Mesh mesh = new Mesh();
-		mesh.name = "Combined Mesh";
 		mesh.vertices = vertices.ToArray();
 		mesh.uv = uv.ToArray();
 		mesh.triangles = triangles.ToArray();

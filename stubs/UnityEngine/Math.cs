@@ -19,13 +19,8 @@ namespace UnityEngine
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
 		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
-		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
-		public override bool Equals(object other) { return other is Vector2 && this == (Vector2)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
@@ -47,7 +42,7 @@ namespace UnityEngine
 		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 		public Vector3 normalized
 		{
-			get { float m = magnitude; return m > 1E-05f ? this / m : zero; }
+			get { float m = magnitude; return m > 1e-5f ? this / m : zero; }
 		}
 
 		public static Vector3 Cross(Vector3 a, Vector3 b)
@@ -63,18 +58,13 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 9.99999944E-11f; }
+		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
 		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
+		public override int GetHashCode() { return HashCode.Combine(x, y, z); }
 	}
 
 	public struct Quaternion
@@ -146,11 +136,11 @@ namespace UnityEngine
 		{
 			Vector3 f = forward.normalized;
 			Vector3 r = Vector3.Cross(upwards, f);
-			if (r.sqrMagnitude < 1E-10f)
+			if (r.sqrMagnitude < 1e-10f)
 			{
 				Vector3 axis = Vector3.Cross(Vector3.forward, f);
 				float angle = (float)(Math.Acos(Math.Max(-1, Math.Min(1, f.z))) * 180.0 / Math.PI);
-				return axis.sqrMagnitude < 1E-10f ? Euler(0, angle, 0) : AngleAxis(angle, axis);
+				return axis.sqrMagnitude < 1e-10f ? Euler(0, angle, 0) : AngleAxis(angle, axis);
 			}
 			r = r.normalized;
 			Vector3 u = Vector3.Cross(f, r);
@@ -263,7 +253,7 @@ namespace UnityEngine
 				{
 					int pivot = col;
 					for (int i = col + 1; i < 4; i++) if (Math.Abs(a[i, col]) > Math.Abs(a[pivot, col])) pivot = i;
-					if (Math.Abs(a[pivot, col]) < 1E-12) return new Matrix4x4 { m = new float[16] };
+					if (Math.Abs(a[pivot, col]) < 1e-12) return new Matrix4x4 { m = new float[16] };
 					for (int j = 0; j < 8; j++) { double t = a[col, j]; a[col, j] = a[pivot, j]; a[pivot, j] = t; }
 					double d = a[col, col];
 					for (int j = 0; j < 8; j++) a[col, j] /= d;
@@ -296,11 +286,6 @@ namespace UnityEngine
 		{
 			return point.x >= x && point.x < xMax && point.y >= y && point.y < yMax;
 		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-		}
 	}
 
 	public struct Color
@@ -317,11 +302,6 @@ namespace UnityEngine
 		{
 			t = Math.Max(0, Math.Min(1, t));
 			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 		}
 	}
 
@@ -361,7 +341,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float Rad2Deg = 57.29578f;
+		public const float Rad2Deg = (float)(180 / Math.PI);
 		public const float Infinity = float.PositiveInfinity;
 
 		public static float Sin(float f) { return (float)Math.Sin(f); }

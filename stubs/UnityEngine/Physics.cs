@@ -8,10 +8,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
-
-		public Transform transform { get { return collider ? collider.transform : null; } }
 	}
 
 	public class Collider : Component
@@ -35,7 +32,7 @@ namespace UnityEngine
 			float near = 0, far = float.PositiveInfinity;
 			for (int i = 0; i < 3; i++)
 			{
-				if (Math.Abs(dir[i]) < 1E-9f)
+				if (Math.Abs(dir[i]) < 1e-9f)
 				{
 					if (origin[i] < lo[i] || origin[i] > hi[i]) return false;
 					continue;
@@ -49,7 +46,6 @@ namespace UnityEngine
 			float distance = (point - ray.origin).magnitude;
 			if (distance > maxDistance) return false;
 			hitInfo.collider = this;
-			hitInfo.point = point;
 			hitInfo.distance = distance;
 			return true;
 		}
