@@ -21,15 +21,15 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		A = 97,
-		D = 100,
-		S = 115,
-		W = 119,
-		UpArrow = 273,
-		DownArrow = 274,
-		RightArrow = 275,
-		LeftArrow = 276,
-		Escape = 27
+		A,
+		D,
+		S,
+		W,
+		UpArrow,
+		DownArrow,
+		RightArrow,
+		LeftArrow,
+		Escape
 	}
 
 	public static class Input

@@ -85,7 +85,7 @@ namespace UnityEngine
 
 	public enum RigidbodyConstraints
 	{
-		FreezeRotation = 112
+		FreezeRotation
 	}
 
 	public class Rigidbody : Component

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public enum CameraClearFlags
 	{
-		Depth = 3
+		Depth
 	}
 
 	public class Camera : Behaviour
