@@ -342,7 +342,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Rad2Deg = (float)(180 / Math.PI);
-		public const float Infinity = float.PositiveInfinity;
 
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }

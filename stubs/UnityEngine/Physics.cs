@@ -19,8 +19,8 @@ namespace UnityEngine
 		/// <summary>The collider's box in its object's own space.</summary>
 		internal virtual Bounds LocalBox { get { return new Bounds(); } }
 
-		/// <summary>Where the ray first meets this collider's box, within maxDistance.</summary>
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+		/// <summary>Where the ray first meets this collider's box.</summary>
+		internal bool Raycast(Ray ray, out RaycastHit hitInfo)
 		{
 			hitInfo = new RaycastHit();
 			Matrix4x4 toLocal = transform.worldToLocalMatrix;
@@ -43,10 +43,8 @@ namespace UnityEngine
 				if (near > far) return false;
 			}
 			Vector3 point = transform.localToWorldMatrix.MultiplyPoint3x4(o + d * near);
-			float distance = (point - ray.origin).magnitude;
-			if (distance > maxDistance) return false;
 			hitInfo.collider = this;
-			hitInfo.distance = distance;
+			hitInfo.distance = (point - ray.origin).magnitude;
 			return true;
 		}
 	}
@@ -106,7 +104,7 @@ namespace UnityEngine
 				foreach (Collider c in go.GetComponents<Collider>())
 				{
 					RaycastHit hit;
-					if (c.enabled && c.Raycast(ray, out hit, Mathf.Infinity) && (!found || hit.distance < hitInfo.distance))
+					if (c.enabled && c.Raycast(ray, out hit) && (!found || hit.distance < hitInfo.distance))
 					{
 						hitInfo = hit;
 						found = true;

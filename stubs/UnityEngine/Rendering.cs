@@ -16,8 +16,8 @@ namespace UnityEngine
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public bool isOrthoGraphic;
 		public float orthographicSize = 5;
-		public float fieldOfView = 60;
-		public float nearClipPlane = 0.3f;
+		const float fieldOfView = 60;
+		const float nearClipPlane = 0.3f;
 		public float depth;
 		public CameraClearFlags clearFlags;
 		public int cullingMask = -1;
