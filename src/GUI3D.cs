@@ -40,6 +40,8 @@ public class GUI3D
     {
         initCamera();
         GUI3DGO = new GameObject("new3DGUI");
+        // init reads the mesh, so the empty object gets a filter, with an empty mesh.
+        GUI3DGO.AddComponent<MeshFilter>();
         Utilitas.MoveToLayer(GUI3DGO.transform, 8); // GUI3D
         init();
     }
@@ -239,7 +241,7 @@ public class GUI3D
     }
     public Transform getParent()
     {
-        return pivot.transform.root;
+        return pivot.transform.parent;
     }
 
     public void setName(string name)
@@ -634,12 +636,12 @@ public class GUI3D
     }
 
     /// <summary>
-    /// If the pivot was given a parent, the whole hierarchy above it is destroyed as well.
+    /// If the pivot was given a parent, the parent and its other children stay.
     /// </summary>
     public void Destroy()
     {
         GameObject.Destroy(GUI3DGO); // basic
-        GameObject.Destroy(pivot.transform.root.gameObject);
+        GameObject.Destroy(pivot);
         texture = null;
         Resources.UnloadUnusedAssets();
     }

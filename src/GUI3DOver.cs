@@ -50,6 +50,8 @@ public class GUI3DOver {
     public GUI3DOver() {
         initCamera();
         GUI3DGO = new GameObject("newGUI3DOver");
+        // init reads the mesh, so the empty object gets a filter, with an empty mesh.
+        GUI3DGO.AddComponent<MeshFilter>();
         // Layer 9 is the only layer in the overlay camera's culling mask 512 (1 << 9).
         Simplify.MoveToLayer(GUI3DGO.transform, 9);
         init();
@@ -189,8 +191,8 @@ public class GUI3DOver {
 
     public Transform getParent() {
 
-        // Returns the topmost ancestor, or the pivot itself when it has no parent.
-        return pivot.transform.root;
+        // The transform given to setParent, or null when none was given.
+        return pivot.transform.parent;
     }
 
     public void setMaterial(Material m) {
@@ -511,9 +513,8 @@ public class GUI3DOver {
     public void Destroy() {
 
         Object.Destroy(GUI3DGO);
-        // The pivot's root is destroyed, so after setParent this removes the whole hierarchy it
-        // hangs in.
-        Object.Destroy(pivot.transform.root.gameObject);
+        // Only the pivot goes, so after setParent the parent and its other children stay.
+        Object.Destroy(pivot);
     }
 
 

@@ -49,8 +49,8 @@ public class Neko : MonoBehaviour
     Vector2[] tongSampah = new Vector2[12];
 
     /// <summary>
-    /// Zones 1-3 need exact float matches with posisiZona. Any position not matched falls into zone
-    /// 4, including slots 9-11.
+    /// Zones 1-3 need exact float matches with posisiZona, where RandomPosisi puts the bins. Any
+    /// position not matched falls into zone 4, including slots 9-11.
     /// </summary>
     void BolehDibuka(Vector2 posisi){
         // Kondisi Zona
@@ -202,28 +202,25 @@ public class Neko : MonoBehaviour
     {
         nomorUrut.Shuffle();
 
-        // Every bin gets the same (50,50) position, so shuffling the order here changes nothing on
-        // screen.
-        tongSampah[nomorUrut[0]]= new Vector2(50,50);
-        tongSampah[nomorUrut[1]]= new Vector2(50,50);
-        tongSampah[nomorUrut[2]]= new Vector2(50,50);
-        tongSampah[nomorUrut[3]]= new Vector2(50,50);
-        tongSampah[nomorUrut[4]]= new Vector2(50,50);
-        tongSampah[nomorUrut[5]]= new Vector2(50,50);
-        tongSampah[nomorUrut[6]]= new Vector2(50,50);
-        tongSampah[nomorUrut[7]]= new Vector2(50,50);
-        tongSampah[nomorUrut[8]]= new Vector2(50,50);
-        tongSampah[nomorUrut[9]]= new Vector2(50,50);
-        tongSampah[nomorUrut[10]]= new Vector2(50,50);
-        tongSampah[nomorUrut[11]]= new Vector2(50,50);
+        // Each bin stands on one of the zone points, in shuffled order, so BolehDibuka finds its zone.
+        tongSampah[nomorUrut[0]]= posisiZona[0];
+        tongSampah[nomorUrut[1]]= posisiZona[1];
+        tongSampah[nomorUrut[2]]= posisiZona[2];
+        tongSampah[nomorUrut[3]]= posisiZona[3];
+        tongSampah[nomorUrut[4]]= posisiZona[4];
+        tongSampah[nomorUrut[5]]= posisiZona[5];
+        tongSampah[nomorUrut[6]]= posisiZona[6];
+        tongSampah[nomorUrut[7]]= posisiZona[7];
+        tongSampah[nomorUrut[8]]= posisiZona[8];
+        tongSampah[nomorUrut[9]]= posisiZona[9];
+        tongSampah[nomorUrut[10]]= posisiZona[10];
+        tongSampah[nomorUrut[11]]= posisiZona[11];
     }
 
     void Start(){
         nekoChan = new GUI3D[tongSampah.Length];
         tempatSampah = new GUI3D[tongSampah.Length];
         nowNeko = new GUI3D[4];
-
-        RandomPosisi();
 
         for(int i=0; i<tongSampah.Length; i++)
         {
@@ -277,6 +274,14 @@ public class Neko : MonoBehaviour
         RandomNekoCard(sisaKucing);
 
         Zonifikasi();
+        // The zone points need GUI3D.Pscale, which the first GUI3D above sets, so the bins and
+        // their cats take their places only now.
+        RandomPosisi();
+        for(int i=0; i<tongSampah.Length; i++)
+        {
+            tempatSampah[i].setPosition(tongSampah[i].x,tongSampah[i].y);
+            nekoChan[i].setPosition(tongSampah[i].x,tongSampah[i].y);
+        }
         currentNeko = listNeko[indexNeko];
     }
 
@@ -358,13 +363,13 @@ public class Neko : MonoBehaviour
     }
 
     /// <summary>
-    /// Moves to the next card and the next player (1→2→3→4→1). Reaching the last card index sets a
-    /// reshuffle for the next Update.
+    /// Moves to the next card and the next player (1→2→3→4→1). Once the last card has been played it
+    /// sets a reshuffle for the next Update.
     /// </summary>
     void UpdatePlayer(){
         if(indexNeko < sisaKucing-1)
             indexNeko+=1;
-        if(indexNeko == sisaKucing-1)
+        else
             acakUlang=true;
 
         if(currentPlayer >=1 && currentPlayer < 4)

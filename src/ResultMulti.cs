@@ -37,21 +37,23 @@ public class ResultMulti : MonoBehaviour
     /// Seconds spent on this screen, accumulated in Update from scene start.
     /// </summary>
     private float timerScore = 0.0F;
+    private bool menuRequested = false;
 
     // Use this for initialization
     void Start()
     {
-        // Each entry is "score|name|tag". The score comes first so that sorting the whole string
-        // orders players by score, and the tag lets OnGUI pick the matching icon and label styles.
+        // Each entry is "score|name|tag". The sort below orders them by the score as a number, and
+        // the tag lets OnGUI pick the matching icon and label styles.
         // A name containing '|' would shift the fields produced by Split below.
         arrayPlayer = new string[] { Pemain.Player1.getScore() + "|" + Pemain.Player1.getName() + "|P1",
                                     Pemain.Player2.getScore() + "|" + Pemain.Player2.getName() + "|P2",
                                     Pemain.Player3.getScore() + "|" + Pemain.Player3.getName() + "|P3",
                                     Pemain.Player4.getScore() + "|" + Pemain.Player4.getName() + "|P4"  };
         // Only the first Pemain.PlayerCount players are in the game. Array.Sort puts the entries in
-        // ascending order, and Reverse puts the highest-placed entry at index 0.
+        // ascending order of score, so 9 comes before 10, and Reverse puts the highest-placed entry
+        // at index 0.
         Array.Resize(ref arrayPlayer, Pemain.PlayerCount);
-        Array.Sort(arrayPlayer);
+        Array.Sort(arrayPlayer, (a, b) => int.Parse(a.Split('|')[0]).CompareTo(int.Parse(b.Split('|')[0])));
         Array.Reverse(arrayPlayer);
         // After Split, index 0 holds the score text, index 1 the name and index 2 the tag
         // ("P1".."P4"). OnGUI relies on this fixed layout for every rank.
@@ -67,10 +69,12 @@ public class ResultMulti : MonoBehaviour
         // Time.deltaTime is scaled time, so the ten-second wait stretches or stops if
         // Time.timeScale is changed.
         timerScore += Time.deltaTime;
-        // The condition stays true on every frame after the limit, so the level load is requested
-        // again each frame until the scene switches.
-        if (timerScore > 10) 
+        // The level load is requested once, on the first frame past the limit.
+        if (timerScore > 10 && !menuRequested)
+        {
+            menuRequested = true;
             Application.LoadLevelAsync("MenuGame");
+        }
         
 	}
 

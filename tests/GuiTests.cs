@@ -111,6 +111,34 @@ public class GuiTests
 	}
 
 	[Fact]
+	public void EmptyQuadsTakeAParentAndDestroyLeavesIt()
+	{
+		Play.Empty();
+		Transform parent = new GameObject("parent").transform;
+		parent.parent = new GameObject("outer").transform;
+		new GameObject("sibling").transform.parent = parent;
+
+		// Without a texture each kind makes an empty quad.
+		GUI3D gui = new GUI3D();
+		GUI3DOver over = new GUI3DOver();
+		Assert.Null(gui.getParent());
+		Assert.Null(over.getParent());
+		gui.setParent(parent);
+		over.setParent(parent);
+		Assert.Same(parent, gui.getParent());
+		Assert.Same(parent, over.getParent());
+
+		// Destroy takes the quads and leaves their parent and its other children.
+		gui.Destroy();
+		over.Destroy();
+		UnityEngine.Object.DestroyPending();
+		Assert.Null(GameObject.Find("new3DGUI"));
+		Assert.Null(GameObject.Find("newGUI3DOver"));
+		Assert.NotNull(GameObject.Find("sibling"));
+		Assert.Equal(1, parent.childCount);
+	}
+
+	[Fact]
 	public void GUI3DOverSheetAndModelAreSizedAndDrawnLikeTheOthers()
 	{
 		// As at the program's start, before any GUI3DOver has set the scale.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -215,6 +216,21 @@ public class SceneTests
 		Assert.Matches("\"3\" Empty\\n.*\\n.*\"Player 3\"", shown);
 		Assert.DoesNotContain("Player 4", shown);
 		Assert.Equal(1, shown.Split("\"winLabel\"").Length - 1);
+
+		// Scores rank as numbers: 10 is above 9.
+		Assert.Matches("\"1\" Empty\\n.*\\n.*\"Player 2\"", Results(2, 9, 10).Show().Replace("\r", ""));
+	}
+
+	/// <summary>The screen point of a Neko bin on show, not yet found, in the zone's quarter of the screen.</summary>
+	static string NekoBin(int zone)
+	{
+		for (int i = 0; i < 12; i++)
+		{
+			GameObject bin = GameObject.Find("tempat sampah" + i);
+			string at = Play.At(bin, GUI3D.GUICamera);
+			if (bin.renderer.enabled && Play.Zone(at) == zone) return at;
+		}
+		return null;
 	}
 
 	[Fact]
@@ -224,20 +240,34 @@ public class SceneTests
 		Play p = new Play("Neko").Do("wait 0.1", "click 50 350", "wait 0.1");
 		Assert.DoesNotContain("\"Salah ni yee!!\"", p.Show());
 		Assert.DoesNotContain("\"Anda Benar!!\"", p.Show());
-		p.Do("click 50 50", "wait 0.1");
+		GameObject bin = GameObject.Find("tempat sampah0");
+		p.Do("click " + Play.At(bin, GUI3D.GUICamera), "wait 0.1");
 		string shown = p.Show();
 		bool right = shown.Contains("\"Anda Benar!!\"");
 		Assert.True(right || shown.Contains("\"Salah ni yee!!\""));
 		Assert.Contains("\"Player 1: " + (right ? 1 : 0) + "\"", shown);
 		Assert.DoesNotContain("Zona 2\" button", shown);
-		// The top bin under the pointer is the first one; it fades out, and back in after 1.5 s.
-		Material bin = GameObject.Find("tempat sampah0").renderer.material;
-		Assert.Equal(0, bin.color.a);
+		// The bin fades out, and back in after 1.5 s.
+		Assert.Equal(0, bin.renderer.material.color.a);
 		p.Do("wait 1.5");
-		Assert.Equal(1, bin.color.a);
-		p.Click("Zona 2").Do("wait 0.1");
+		Assert.Equal(1, bin.renderer.material.color.a);
+		p.Click("Zona 4").Do("wait 0.1");
 		shown = p.Show();
-		Assert.Contains("\"Posisi Anjing: Zona 2\"", shown);
+		Assert.Contains("\"Posisi Anjing: Zona 4\"", shown);
 		Assert.Contains("\"Giliran Player 2\"", shown);
+
+		// The bins stand in the four zones: one in the dog's zone stays shut, one in another opens.
+		p.Do("click " + NekoBin(4), "wait 0.1");
+		Assert.DoesNotMatch("\"(Anda Benar!!|Salah ni yee!!)\"", p.Show());
+		p.Do("click " + (NekoBin(1) ?? NekoBin(2)), "wait 0.1");
+		Assert.Matches("\"(Anda Benar!!|Salah ni yee!!)\"", p.Show());
+
+		// The last card of the deck is played before the deck is shuffled again.
+		FieldInfo card = typeof(Neko).GetField("indexNeko", BindingFlags.NonPublic | BindingFlags.Instance);
+		Neko neko = GameObject.Find("Neko").GetComponent<Neko>();
+		for (int turn = 2; turn <= 11; turn++) p.Do("wait 1.5").Click("Zona 4").Do("click " + (NekoBin(1) ?? NekoBin(2) ?? NekoBin(3)), "wait 0.1");
+		Assert.Equal(11, card.GetValue(neko));
+		p.Do("wait 1.5").Click("Zona 4").Do("wait 0.1");
+		Assert.Equal(0, card.GetValue(neko));
 	}
 }

@@ -165,12 +165,13 @@ namespace UnityEngine
 
 		public Mesh sharedMesh { get { return shared; } set { shared = value; own = false; } }
 
-		/// <summary>As in Unity, the first read gives this filter its own copy of a shared mesh.</summary>
+		/// <summary>As in Unity, the first read gives this filter its own copy of a shared mesh, or a new empty one.</summary>
 		public Mesh mesh
 		{
 			get
 			{
-				if (shared != null && !own) { shared = shared.Copy(); own = true; }
+				if (shared == null) { shared = new Mesh(); own = true; }
+				if (!own) { shared = shared.Copy(); own = true; }
 				return shared;
 			}
 			set { shared = value; own = true; }
