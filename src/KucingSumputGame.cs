@@ -738,15 +738,14 @@ public class KucingSumputGame : MonoBehaviour {
 	
 	private void UpdatePlayer()
 	{
-		// The target index moves forward once per turn and stops at the last drawn entry. Reaching
-		// that entry (for example index 11 when sisaKucing is 12) flags a reshuffle, which Update
-		// performs on the next frame.
+		// The target index moves forward once per turn and stops at the last drawn entry. The turn
+		// that ends on that entry (for example index 11 when sisaKucing is 12) flags a reshuffle,
+		// which Update performs on the next frame.
 		if(indexTargetKucing < sisaKucing - 1)
 		{
 			indexTargetKucing++;
 		}
-	    
-		if(indexTargetKucing == sisaKucing - 1)
+		else
 		{
 			acakUlang = true;
 	    }

@@ -143,6 +143,16 @@ public class SceneTests
 		Assert.Equal(1, KucingSumputGame.lastPosAnjing);
 		Assert.Equal(1, Play.Zone(Play.At(GameObject.Find("AnjingPenjaga"), Camera.main)));
 		Assert.Contains("\"Player 1\" Player1LabelTurn", p.Show());
+
+		// The last card of the draw is played before the cards are drawn again.
+		FieldInfo card = typeof(KucingSumputGame).GetField("indexTargetKucing", BindingFlags.NonPublic | BindingFlags.Instance);
+		KucingSumputGame game = GameObject.Find("KucingSumputGame").GetComponent<KucingSumputGame>();
+		for (int turn = 3; turn <= 11; turn++)
+		{
+			Assert.True(p.OpenBin(false));
+			p.DropBone(Play.FreeZone());
+		}
+		Assert.Equal(11, card.GetValue(game));
 	}
 
 	[Fact]
