@@ -408,16 +408,11 @@ public class Simplify{
 				
 			}
 		}
-		// The grab resets only if the release happens inside the bounds. A release outside keeps
-		// the old offset for the next drag.
+		// Any release resets the grab, inside the bounds or not, so the next drag takes a fresh offset.
 		if (Input.GetMouseButtonUp(0))
 		{
-			Rect g2dBounds = gui.get2dBounds();
-			if (g2dBounds.Contains(new Vector2(Input.mousePosition.x, Screen.height-Input.mousePosition.y)))
-			{
-				Distance = 0;
-				kenaDeh =  true;
-			}
+			Distance = 0;
+			kenaDeh =  true;
 		}
 	}
 	public static void Slide(GUI3DOver gui){
@@ -441,12 +436,8 @@ public class Simplify{
 		}
 		if (Input.GetMouseButtonUp(0))
 		{
-			Rect g2dBounds = gui.get2dBounds();
-			if (g2dBounds.Contains(new Vector2(Input.mousePosition.x, Screen.height-Input.mousePosition.y)))
-			{
-				DistanceOver = 0;
-				kenaDehOver =  true;
-			}
+			DistanceOver = 0;
+			kenaDehOver =  true;
 		}
 	}
 }
