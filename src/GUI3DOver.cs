@@ -96,7 +96,7 @@ public class GUI3DOver {
         }
         getMesh().vertices = temp;
 
-        setUV(new Rect(0, 0, (float)tex.width, (float)tex.height));
+        setUV(new Rect(0, 0, tex.width, tex.height));
         Simplify.MoveToLayer(GUI3DGO.transform, 9);
         init();
     }
@@ -142,16 +142,16 @@ public class GUI3DOver {
         for (int i = 0; i < getMesh().vertices.Length; i++) {
 
             temp[i] = getMesh().vertices[i];
-            temp[i].x *= ((float)tex.width / 2 / (float)HorizontalCount) * Pscale;
+            temp[i].x *= ((float)tex.width / 2 / HorizontalCount) * Pscale;
             temp[i].y = 1;
-            temp[i].z *= ((float)tex.height / 2 / (float)VerticalCount) * Pscale;
+            temp[i].z *= ((float)tex.height / 2 / VerticalCount) * Pscale;
         }
         getMesh().vertices = temp;
 		Simplify.MoveToLayer(GUI3DGO.transform, 9);
         // Starts on the top-left cell. A 512x256 sheet cut 4x2 gives 128x128 frames.
         setUV(new Rect(0, 0,
-					  ((float)tex.width / (float)HorizontalCount),
-					  ((float)tex.height / (float)VerticalCount)));
+					  ((float)tex.width / HorizontalCount),
+					  ((float)tex.height / VerticalCount)));
         init();
     }
 
@@ -179,7 +179,7 @@ public class GUI3DOver {
         // ScreenScale is captured only then and does not follow later resolution changes.
         if (!GUICamera) {
             GUICamera = createCamera().GetComponent<Camera>();
-            ScreenScale = new Vector2((float)Screen.width / 1024f, (float)Screen.height / 600f);
+            ScreenScale = new Vector2(Screen.width / 1024f, Screen.height / 600f);
             Pscale = ScreenScale.x;
         }
     }
@@ -198,7 +198,7 @@ public class GUI3DOver {
     public void setMaterial(Material m) {
         // The renderer is not re-enabled when a non-null material is set later.
         if (m == null) {
-            GUI3DGO.GetComponent<MeshRenderer>().enabled = false; ;
+            GUI3DGO.GetComponent<MeshRenderer>().enabled = false;
         }
         GUI3DGO.GetComponent<MeshRenderer>().material = m;
     }
@@ -257,16 +257,12 @@ public class GUI3DOver {
     /// </summary>
     public Vector2 getPosition() {
 
-        Vector2 temp = new Vector2(pivot.transform.position.x + 1024 * ScreenScale.x,
+        return new Vector2(pivot.transform.position.x + 1024 * ScreenScale.x,
                                         600 * ScreenScale.y - pivot.transform.position.z);
-        return temp;
     }
 
     public Vector3 get3DPosition() {
-        Vector3 temp = new Vector3(GUI3DGO.transform.position.x,
-                                    GUI3DGO.transform.position.y,
-                                    GUI3DGO.transform.position.z);
-        return temp;
+        return GUI3DGO.transform.position;
     }
 
     public void setPivotPosition(Vector2 newPos) {
@@ -406,58 +402,56 @@ public class GUI3DOver {
         Bounds bound = GUI3DGO.GetComponent<MeshFilter>().mesh.bounds;
         // Centred on getPosition in top-left screen pixels. A negative scale yields a negative
         // width or height.
-        Rect temp = new Rect(getPosition().x - bound.size.x / 2 * pivot.transform.localScale.x,
+        return new Rect(getPosition().x - bound.size.x / 2 * pivot.transform.localScale.x,
                             getPosition().y - bound.size.z / 2 * pivot.transform.localScale.z,
                             bound.size.x * pivot.transform.localScale.x,
                             bound.size.z * pivot.transform.localScale.z);
-
-        return temp;
     }
 
     public static GameObject createCamera() {
-        GameObject temp = new GameObject();
-        temp.AddComponent<Camera>();
-        temp.name = "GUICameraOver";
+        GameObject go = new GameObject();
+        go.AddComponent<Camera>();
+        go.name = "GUICameraOver";
 
-        Camera GUICamera = temp.GetComponent<Camera>();
+        Camera cam = go.GetComponent<Camera>();
         // Depth 20 draws after lower-depth cameras, and clearing only depth keeps their image
         // underneath.
-        GUICamera.depth = 20;
-        GUICamera.isOrthoGraphic = true;
+        cam.depth = 20;
+        cam.isOrthoGraphic = true;
         // Half the screen height makes one world unit one screen pixel.
-        GUICamera.orthographicSize = (float)Screen.height / 2;
-        GUICamera.clearFlags = CameraClearFlags.Depth;
-        GUICamera.cullingMask = 512;
+        cam.orthographicSize = (float)Screen.height / 2;
+        cam.clearFlags = CameraClearFlags.Depth;
+        cam.cullingMask = 512;
 
-        temp.transform.position = new Vector3(0, 500, 0);
-        temp.transform.LookAt(new Vector3(0, 0, 0));// changing this will change position of the camera
+        go.transform.position = new Vector3(0, 500, 0);
+        go.transform.LookAt(new Vector3(0, 0, 0));// changing this will change position of the camera
 
-        CameraRect = new Rect(temp.transform.position.x, temp.transform.position.y,
-                              GUICamera.pixelWidth, GUICamera.pixelHeight);
+        CameraRect = new Rect(go.transform.position.x, go.transform.position.y,
+                              cam.pixelWidth, cam.pixelHeight);
         // The downward orientation from LookAt is kept. Centring here makes the view cover world x
         // -width..0 and z 0..height, matching setPosition.
-        temp.transform.position = new Vector3(-(float)GUICamera.pixelWidth / 2, 100,
-                                                    (float)GUICamera.pixelHeight / 2);
+        go.transform.position = new Vector3(-(float)cam.pixelWidth / 2, 100,
+                                                    (float)cam.pixelHeight / 2);
 
-        CameraRect.x -= GUICamera.pixelWidth / 2;
-        CameraRect.y -= GUICamera.pixelHeight / 2;
+        CameraRect.x -= cam.pixelWidth / 2;
+        CameraRect.y -= cam.pixelHeight / 2;
 
-        return temp;
+        return go;
     }
 
     private GameObject createQuad() {
 
-        GameObject temp = new GameObject();
+        GameObject go = new GameObject();
 
-        temp.AddComponent<MeshFilter>();
-        temp.AddComponent<MeshRenderer>();
+        go.AddComponent<MeshFilter>();
+        go.AddComponent<MeshRenderer>();
 
         Mesh mesh = CreatePlaneMesh();
-        temp.GetComponent<MeshFilter>().mesh = mesh;
+        go.GetComponent<MeshFilter>().mesh = mesh;
 
-        temp.GetComponent<MeshRenderer>().material = (Material)Resources.Load("Default/Materials/GUITrans");
+        go.GetComponent<MeshRenderer>().material = (Material)Resources.Load("Default/Materials/GUITrans");
 
-        return temp;
+        return go;
     }
 
     private Mesh CreatePlaneMesh() {
