@@ -298,7 +298,7 @@ public class GUI3D
         return GUI3DGO.GetComponent<BoxCollider>();
     }
 
-    public Bounds getBounds2()
+    public Bounds getRendererBounds()
     {
         return GUI3DGO.GetComponent<MeshRenderer>().bounds;
     }
@@ -392,7 +392,7 @@ public class GUI3D
     public void setPivotCenter()
     {
         GUI3DGO.transform.parent = null;
-        pivot.transform.position = new Vector3(getBounds2().center.x, 0, getBounds2().center.z);
+        pivot.transform.position = new Vector3(getRendererBounds().center.x, 0, getRendererBounds().center.z);
         GUI3DGO.transform.parent = pivot.transform;
     }
 
