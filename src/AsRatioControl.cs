@@ -13,7 +13,7 @@ public class AsRatioControl : MonoBehaviour
 		float targetaspectRatio = lebar / tinggi;
 		
 		// Determine the game window's current aspect ratio
-		float windowaspect = (float)Screen.width / (float)Screen.height;
+		float windowaspect = (float)Screen.width / Screen.height;
 		
 		// Current viewport height should be scaled by this amount
 		float scaleheight = windowaspect / targetaspectRatio;

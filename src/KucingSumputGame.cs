@@ -413,9 +413,7 @@ public class KucingSumputGame : MonoBehaviour {
 						// The part of the name after the 19-character prefix is the index given in
 						// Start, 0 to 11. That index is also the value stored in nomorUrut, so
 						// Except can later remove this cat from the draw.
-						string replaced = hit.collider.gameObject.name.Substring(19);
-						int kucingCoveredItemID = int.Parse(replaced);
-						nomorUrutTemp.Add(kucingCoveredItemID);
+						nomorUrutTemp.Add(int.Parse(hit.collider.gameObject.name.Substring(19)));
 						
 						salahAtauBenar = true;
 						tutor = TutorialPhase.Correct;
@@ -440,7 +438,7 @@ public class KucingSumputGame : MonoBehaviour {
 				// 0. Entries in listKucing beyond sisaKucing are left over from earlier draws and
 				// are never read, because the index stays below sisaKucing.
 				nomorUrut = nomorUrut.Except(nomorUrutTemp).ToList();
-				sisaKucing = nomorUrut.ToArray().Length;
+				sisaKucing = nomorUrut.Count;
 				AcakKartu(sisaKucing);
 				
 				nomorUrutTemp.Clear();

@@ -48,8 +48,8 @@ public class MenuGame : MonoBehaviour {
 		float	orgHeight = 800.0f;
 		// GUI rects are laid out for a 1280x800 screen and scaled to the camera. At 1920x1080 the
 		// scale is 1.5 by 1.35.
-		scale.x=((float)Camera.main.pixelWidth/orgWidth);
-		scale.y=((float)Camera.main.pixelHeight/orgHeight);
+		scale.x=(Camera.main.pixelWidth/orgWidth);
+		scale.y=(Camera.main.pixelHeight/orgHeight);
 		scale.z = 1.0f;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(Camera.main.rect.x *Screen.width , 0, 0), Quaternion.identity, scale);
 		

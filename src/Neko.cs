@@ -334,8 +334,8 @@ public class Neko : MonoBehaviour
             if(acakUlang)
             {
               // Drops the matched bins. With 12 bins and 3 matched, sisaKucing becomes 9.
-              nomorUrut = System.Linq.Enumerable.Except(nomorUrut, nomorTogel).ToList();
-              sisaKucing = nomorUrut.ToArray().Length;
+              nomorUrut = nomorUrut.Except(nomorTogel).ToList();
+              sisaKucing = nomorUrut.Count;
               
               RandomNekoCard(sisaKucing);
               nomorTogel.Clear();

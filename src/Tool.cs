@@ -90,9 +90,8 @@ public class Tool
         if (runToLoop) { thisLooping++; }
     }
     public static void stopCekLoop() {
-        int t = thisLooping;
         runToLoop = false;
-        Debug.Log("Total perulangan adalah : " + t + "x");
+        Debug.Log("Total perulangan adalah : " + thisLooping + "x");
         thisLooping = 0;
     }
     public static void cekDebug(System.Object obj)

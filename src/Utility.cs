@@ -14,7 +14,7 @@ public class Utility {
 
 		if (root.childCount == 0)
 		{
-			var mc = root.gameObject.AddComponent<MeshCollider>();
+			root.gameObject.AddComponent<MeshCollider>();
 		}
 	}
 
@@ -27,7 +27,7 @@ public class Utility {
 		
 		if (root.childCount == 0)
 		{
-			var mc = root.gameObject.AddComponent<BoxCollider>();
+			root.gameObject.AddComponent<BoxCollider>();
 		}
 	}
 
