@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 8 to 11: GUI3D and GUI3DOver quads, their click, Simplify, SetGui, Tool and Tester.</summary>
+/// <summary>GUI3D and GUI3DOver quads, their click, Simplify, SetGui, Tool and Tester.</summary>
 public class GuiTests
 {
 	static Texture2D Tex(int width, int height)

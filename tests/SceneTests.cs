@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 7, each started in the host and played with typed commands.</summary>
+/// <summary>The scenes, each started in the host and played with typed commands.</summary>
 public class SceneTests
 {
 	[Fact]

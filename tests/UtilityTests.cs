@@ -4,7 +4,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12 and 13: Utility, Utilitas, TextureUtils, Maths, CombineChildren, AsRatioControl and MoveBone.</summary>
+/// <summary>Utility, Utilitas, TextureUtils, Maths, CombineChildren, AsRatioControl and MoveBone.</summary>
 public class UtilityTests
 {
 	/// <summary>root with children a (a leaf) and b, and b with the leaf c.</summary>
