@@ -258,7 +258,7 @@ public class GUI3DOver {
     public Vector2 getPosition() {
 
         return new Vector2(pivot.transform.position.x + 1024 * ScreenScale.x,
-                                        600 * ScreenScale.y - pivot.transform.position.z);
+                           600 * ScreenScale.y - pivot.transform.position.z);
     }
 
     public Vector3 get3DPosition() {
@@ -403,9 +403,9 @@ public class GUI3DOver {
         // Centred on getPosition in top-left screen pixels. A negative scale yields a negative
         // width or height.
         return new Rect(getPosition().x - bound.size.x / 2 * pivot.transform.localScale.x,
-                            getPosition().y - bound.size.z / 2 * pivot.transform.localScale.z,
-                            bound.size.x * pivot.transform.localScale.x,
-                            bound.size.z * pivot.transform.localScale.z);
+                        getPosition().y - bound.size.z / 2 * pivot.transform.localScale.z,
+                        bound.size.x * pivot.transform.localScale.x,
+                        bound.size.z * pivot.transform.localScale.z);
     }
 
     public static GameObject createCamera() {
